@@ -17,7 +17,6 @@ namespace getregkey
                 //Read HKLM
                 if (args[0].ToLower() == "hklm")
                 {
-                    rk = null;
                     rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(args[1]);
                     // If the value is absent, GetValue returns null, so nothing is printed and the
                     // exit code is still 0.
@@ -26,28 +25,24 @@ namespace getregkey
                 //Read HKCU
                 if (args[0].ToLower() == "hkcu")
                 {
-                    rk = null;
                     rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(args[1]);
                     Console.Write(rk.GetValue(args[2]));
                 }
                 //Read HKCC
                 if (args[0].ToLower() == "hkcc")
                 {
-                    rk = null;
                     rk = Microsoft.Win32.Registry.CurrentConfig.OpenSubKey(args[1]);
                     Console.Write(rk.GetValue(args[2]));
                 }
                 //Read HKCR
                 if (args[0].ToLower() == "hkcr")
                 {
-                    rk = null;
                     rk = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(args[1]);
                     Console.Write(rk.GetValue(args[2]));
                 }
                 //Read HKU
                 if (args[0].ToLower() == "hku")
                 {
-                    rk = null;
                     rk = Microsoft.Win32.Registry.Users.OpenSubKey(args[1]);
                     Console.Write(rk.GetValue(args[2]));
                 }

@@ -28,7 +28,7 @@ namespace savesettinglong
                     switch (args[0].ToLower())
                     {
                         case "hklm":
-                            RegistryKey regKeyLocalMachine = null;
+                            RegistryKey regKeyLocalMachine;
                             // OpenSubKey never creates the key and returns null when it is absent,
                             // so the next line throws and the catch reports failure.
                             regKeyLocalMachine = Registry.LocalMachine.OpenSubKey(args[1], true);
@@ -38,22 +38,22 @@ namespace savesettinglong
                             regKeyLocalMachine.SetValue(args[2], args[3], RegistryValueKind.DWord);
                             break;
                         case "hkcu":
-                            RegistryKey regKeyCurrentUser = null;
+                            RegistryKey regKeyCurrentUser;
                             regKeyCurrentUser = Registry.CurrentUser.OpenSubKey(args[1], true);
                             regKeyCurrentUser.SetValue(args[2], args[3], RegistryValueKind.DWord);
                             break;
                         case "hkcc":
-                            RegistryKey regKeyCurrentConfig = null;
+                            RegistryKey regKeyCurrentConfig;
                             regKeyCurrentConfig = Registry.CurrentConfig.OpenSubKey(args[1], true);
                             regKeyCurrentConfig.SetValue(args[2], args[3], RegistryValueKind.DWord);
                             break;
                         case "hkcr":
-                            RegistryKey regKeyClassesRoot = null;
+                            RegistryKey regKeyClassesRoot;
                             regKeyClassesRoot = Registry.ClassesRoot.OpenSubKey(args[1], true);
                             regKeyClassesRoot.SetValue(args[2], args[3], RegistryValueKind.DWord);
                             break;
                         case "hku":
-                            RegistryKey regKeyUsers = null;
+                            RegistryKey regKeyUsers;
                             regKeyUsers = Registry.Users.OpenSubKey(args[1], true);
                             regKeyUsers.SetValue(args[2], args[3], RegistryValueKind.DWord);
                             break;
